@@ -1,0 +1,15 @@
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace DAL.Entities
+{
+    /// <summary>
+    /// Stored in its own table keyed by the User id.
+    /// </summary>
+    [Table("Tenants")]
+    public class Tenant : User
+    {
+        public string Comment { get; set; }
+
+        public List<RentalContract> RentalContracts { get; set; } = new List<RentalContract>();
+    }
+}

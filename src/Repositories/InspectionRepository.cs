@@ -1,0 +1,14 @@
+using DAL.EF;
+using DAL.Entities;
+using DAL.Interfaces;
+using Microsoft.EntityFrameworkCore;
+
+namespace DAL.Repositories
+{
+    internal class InspectionRepository : BaseRepository<Inspection>, IInspectionRepository
+    {
+        public InspectionRepository(EFDbContext context) : base(context)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using DAL.EF;
+using DAL.Entities;
+using DAL.Interfaces;
+using Microsoft.EntityFrameworkCore;
+
+namespace DAL.Repositories
+{
+    /// <summary>
+    /// Meter repository with only the base CRUD behaviour.
+    /// </summary>
+    internal class MeterRepository : BaseRepository<Meter>, IMeterRepository
+    {
+        public MeterRepository(EFDbContext context) : base(context)
+        {
+        }
+    }
+}
