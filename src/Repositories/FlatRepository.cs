@@ -1,3 +1,4 @@
+using Common.Enums;
 using DAL.EF;
 using DAL.Entities;
 using DAL.Interfaces;
@@ -33,10 +34,10 @@ namespace DAL.Repositories
         {
             var query = _context.Flats
         .Include(f => f.Landlord)
-        .Include(f => f.Expenses.Where(e => e.Status == PaymentStatus.Current))
-        .Include(f => f.RentalContracts.Where(rc => rc.Status == ContractStatus.Open))
+        .Include(f => f.Expenses.Where(e => e.Status == ExpensesStatus.Current))
+        .Include(f => f.RentalContracts.Where(rc => rc.Status == RentalContractStatus.Open))
         .ThenInclude(rc => rc.Tenant)
-        .Where(f => f.RentalContracts.Any(rc => rc.Status == ContractStatus.Open))
+        .Where(f => f.RentalContracts.Any(rc => rc.Status == RentalContractStatus.Open))
         .OrderBy(f => f.Id)
         .Skip(skip)
         .Take(batchSize);

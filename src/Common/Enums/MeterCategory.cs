@@ -1,0 +1,9 @@
+namespace Common.Enums
+{
+    /// <summary>
+    /// The group a meter reading belongs to.
+    /// </summary>
+    public enum MeterCategory
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Enums
+{
+    /// <summary>
+    /// What a meter measures.
+    /// </summary>
+    public enum MeterType
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Enums
+{
+    /// <summary>
+    /// The state of an imported bank transaction.
+    /// </summary>
+    public enum TransactionStatus
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace DAL.Entities
+{
+    /// <summary>
+    /// The kind of a flat's expense.
+    /// </summary>
+    public enum ExpensesType
+    {
+    }
+}

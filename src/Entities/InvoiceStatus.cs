@@ -1,0 +1,9 @@
+namespace DAL.Entities
+{
+    /// <summary>
+    /// The state of an invoice.
+    /// </summary>
+    public enum InvoiceStatus
+    {
+    }
+}

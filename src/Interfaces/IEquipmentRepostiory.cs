@@ -1,0 +1,11 @@
+using DAL.Entities;
+
+namespace DAL.Interfaces
+{
+    /// <summary>
+    /// Equipment through the base repository.
+    /// </summary>
+    public interface IEquipmentRepostiory : IRepository<Equipment>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using DAL.Entities;
+
+namespace DAL.Interfaces
+{
+    /// <summary>
+    /// Invoices; reads include the flat.
+    /// </summary>
+    public interface IInvoiceRepository : IRepository<Invoice>
+    {
+    }
+}

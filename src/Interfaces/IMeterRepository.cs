@@ -1,0 +1,11 @@
+using DAL.Entities;
+
+namespace DAL.Interfaces
+{
+    /// <summary>
+    /// Meters through the base repository.
+    /// </summary>
+    public interface IMeterRepository : IRepository<Meter>
+    {
+    }
+}

@@ -1,0 +1,16 @@
+namespace DAL.Interfaces
+{
+    /// <summary>
+    /// The create, read, update and delete members that every repository shares.
+    /// </summary>
+    public interface IRepository<T> where T : class
+    {
+        Task<IEnumerable<T>> GetAll();
+        Task<T?> GetByID(int id);
+        Task<IEnumerable<T>> GetByPredicate(Func<T, bool> expression);
+        Task Create(T item);
+        Task Update(T item);
+        Task Delete(int id);
+        Task Delete(Func<T, bool> expression);
+    }
+}
