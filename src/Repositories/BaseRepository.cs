@@ -56,8 +56,13 @@ namespace DAL.Repositories
 
         public virtual async Task Delete(int id)
         {
-            // Find returns null for an unknown id, and the lines below then receive that null.
-            T entityToDelete = _dbSet.Find(id);
+            // Find returns null for an unknown id: there is nothing to delete.
+            T? entityToDelete = _dbSet.Find(id);
+
+            if (entityToDelete == null)
+            {
+                return;
+            }
 
             if (_context.Entry(entityToDelete).State == EntityState.Detached)
             {

@@ -283,24 +283,29 @@ namespace DAL.Repositories
         }
         /// <summary>
         /// Wraps SaveChangesAsync in its own database transaction so a failed save rolls back every
-        /// change in the batch.
+        /// change in the batch. Inside a transaction the caller holds from BeginTransactionAsync the
+        /// save joins that one, and the caller commits or rolls it back.
         /// </summary>
         public async Task CommitAsync()
         {
-            // Opening a transaction here fails if the caller already holds one from
-            // BeginTransactionAsync on this context.
-            using (var transaction = await _context.Database.BeginTransactionAsync())
+            using (var transaction = _context.Database.CurrentTransaction == null ? await _context.Database.BeginTransactionAsync() : null)
             {
                 try
                 {
                     await _context.SaveChangesAsync();
-                    await transaction.CommitAsync();
+                    if (transaction != null)
+                    {
+                        await transaction.CommitAsync();
+                    }
                 }
                 catch (Exception ex)
                 {
                     // Rollback runs before logging so the database is restored even if writing the
                     // log throws.
-                    await transaction.RollbackAsync();
+                    if (transaction != null)
+                    {
+                        await transaction.RollbackAsync();
+                    }
                     Console.WriteLine(ex);
                     throw;
                 }

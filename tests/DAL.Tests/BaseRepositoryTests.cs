@@ -45,7 +45,7 @@ namespace DAL.Tests
         }
 
         [Fact]
-        public async Task DeleteByIdAndByPredicateRemoveRowsOnlyWhenTheUnitOfWorkCommits()
+        public async Task DeleteByIdAndByPredicateRemoveRowsOnlyWhenTheUnitOfWorkCommitsAndSkipAnUnknownId()
         {
             var documents = new[] { NewDocument("a"), NewDocument("b"), NewDocument("c") };
             using (var unitOfWork = NewUnitOfWork())
@@ -61,6 +61,7 @@ namespace DAL.Tests
             {
                 await unitOfWork.DocumentRepository.Delete(documents[0].Id);
                 await unitOfWork.DocumentRepository.Delete(d => d.Title == "b");
+                await unitOfWork.DocumentRepository.Delete(documents[2].Id + 1);
                 Assert.Equal(3, (await Read(u => u.DocumentRepository.GetAll())).Count());
                 unitOfWork.Commit();
             }

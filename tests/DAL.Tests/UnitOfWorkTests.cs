@@ -39,14 +39,16 @@ namespace DAL.Tests
         }
 
         [Fact]
-        public async Task ATransactionFromBeginTransactionAsyncRolledBackUndoesWhatCommitSaved()
+        public async Task ATransactionFromBeginTransactionAsyncRolledBackUndoesWhatCommitAndCommitAsyncSaved()
         {
             using (var unitOfWork = NewUnitOfWork())
             {
                 using var transaction = await unitOfWork.BeginTransactionAsync();
                 await unitOfWork.DocumentRepository.Create(NewDocument("undone"));
                 unitOfWork.Commit();
-                Assert.Single(await unitOfWork.DocumentRepository.GetAll());
+                await unitOfWork.DocumentRepository.Create(NewDocument("undone too"));
+                await unitOfWork.CommitAsync();
+                Assert.Equal(2, (await unitOfWork.DocumentRepository.GetAll()).Count());
                 await transaction.RollbackAsync();
             }
 
