@@ -22,7 +22,7 @@ namespace DAL.Repositories
 
         public virtual async Task<IEnumerable<T>> GetAll()
         {
-            return await _dbSet.Select(x => x).ToListAsync();
+            return await _dbSet.ToListAsync();
         }
 
         public virtual async Task<T?> GetByID(int id)
@@ -38,7 +38,7 @@ namespace DAL.Repositories
         /// </summary>
         public virtual async Task<IEnumerable<T>> GetByPredicate(Func<T, bool> expression)
         {
-            return _dbSet.AsNoTracking().Where(expression).ToList();;
+            return _dbSet.AsNoTracking().Where(expression).ToList();
         }
 
         public virtual async Task Create(T item)
